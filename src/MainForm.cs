@@ -649,13 +649,18 @@ namespace HerbertDotNet.Visualizer
                 WebHelper.CheckForUpdatesCompleted += WebHelper_StartupCheckForUpdatesCompleted;
                 WebHelper.CheckForUpdatesAsync(_projectWebSiteUrl);
             }
+            else
+            {
+                // without the startup check, manual checks report from the start
+                WebHelper.CheckForUpdatesCompleted += WebHelper_CheckForUpdatesCompleted;
+            }
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Only a match asks to save solutions before closing; a single level closes without
-            // asking.
-            if (_levels.Count > 1)
+            // Only a match asks to save solutions before closing, and only with the setting on; a
+            // single level closes without asking.
+            if (_levels.Count > 1 && Properties.Settings.Default.PromptToSaveSolutionsOnExit)
             {
                 switch (MessageBox.Show(
                     "Would you like to save the solutions (current and best) for the loaded match before exiting?",
@@ -1080,20 +1085,20 @@ namespace HerbertDotNet.Visualizer
 
         private void levelCopyCurrentViewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (var image = new Bitmap(levelViewer.ClientSize.Width, levelViewer.ClientSize.Height))
-            {
-                levelViewer.DrawToBitmap(image, levelViewer.ClientRectangle);
-                Clipboard.SetImage(image);
-            }
+            // The clipboard keeps the bitmap itself (Mono reads it only when it is pasted), so it
+            // is not disposed here.
+            var image = new Bitmap(levelViewer.ClientSize.Width, levelViewer.ClientSize.Height);
+            levelViewer.DrawToBitmap(image, levelViewer.ClientRectangle);
+            Clipboard.SetImage(image);
         }
 
         private void levelCopyLevelImageToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (var image = new Bitmap(levelViewer.ClientSize.Width, levelViewer.ClientSize.Height))
-            {
-                levelViewer.DrawLevelToBitmap(image, levelViewer.ClientRectangle);
-                Clipboard.SetImage(image);
-            }
+            // The clipboard keeps the bitmap itself (Mono reads it only when it is pasted), so it
+            // is not disposed here.
+            var image = new Bitmap(levelViewer.ClientSize.Width, levelViewer.ClientSize.Height);
+            levelViewer.DrawLevelToBitmap(image, levelViewer.ClientRectangle);
+            Clipboard.SetImage(image);
         }
 
         #endregion
