@@ -22,10 +22,8 @@ namespace HerbertDotNet.Visualizer.Tests
         protected MainFormFixture()
         {
             Directory.CreateDirectory(Folder);
+            Properties.Settings.Default.Reset();
             Properties.Settings.Default.CheckForUpdatesOnStartup = false;
-            Properties.Settings.Default.PromptToSaveSolutionsOnExit = true;
-            Properties.Settings.Default.MainFormDisplayPath = true;
-            Properties.Settings.Default.MainFormTraceExecution = false;
             MainForm form = null;
             // The test host's own first argument reaches MainForm_Load as a level file that can't
             // be loaded; its error box is closed, and Level → Reset then starts from a blank level.

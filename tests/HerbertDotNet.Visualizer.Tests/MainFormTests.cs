@@ -207,7 +207,6 @@ namespace HerbertDotNet.Visualizer.Tests
             Assert.Equal(20000m, Properties.Settings.Default.ExecutionMaxIterations);
             Assert.False(Properties.Settings.Default.PromptToSaveSolutionsOnExit);
             Assert.Equal(20000, UiThread.Run(() => Viewer.Interpreter.MaxIterations));
-            Properties.Settings.Default.Reset();
         }
 
         [Fact]
@@ -223,7 +222,7 @@ namespace HerbertDotNet.Visualizer.Tests
             Assert.True(UiThread.Run(() => Form.Visible));
 
             Properties.Settings.Default.PromptToSaveSolutionsOnExit = false;
-            Assert.Empty(UiThread.RunModal(() => Form.Close(), UiThread.Answer(DialogResult.Cancel)));
+            Assert.Empty(UiThread.RunModal(() => Form.Close()));
             Assert.False(UiThread.Run(() => Form.Visible));
             Assert.True(Properties.Settings.Default.MainFormTraceExecution);
         }

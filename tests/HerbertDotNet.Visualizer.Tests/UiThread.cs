@@ -45,8 +45,8 @@ namespace HerbertDotNet.Visualizer.Tests
         }
 
         /// <summary>
-        /// Runs an action that opens modal boxes on the UI thread, and hands each box, in turn, to
-        /// the next handler, which must close it.
+        /// Runs an action on the UI thread and hands each modal box it opens, then or later, to the
+        /// next handler, which must close it; it waits for as many boxes as there are handlers.
         /// </summary>
         /// <returns>The message of each box that was handled.</returns>
         public static List<string> RunModal(Action action, params Action<Form>[] handlers)
@@ -56,7 +56,7 @@ namespace HerbertDotNet.Visualizer.Tests
             var handled = new HashSet<Form>();
             int next = 0;
             DateTime deadline = DateTime.Now.AddSeconds(20);
-            while (result.IsCompleted == false && DateTime.Now < deadline)
+            while ((result.IsCompleted == false || next < handlers.Length) && DateTime.Now < deadline)
             {
                 Form box = Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && handled.Contains(f) == false));
                 if (box != null && next < handlers.Length)
