@@ -105,7 +105,7 @@ namespace HerbertDotNet
         /// <exception cref="HerbertParserException">The text is not a valid h program.</exception>
         public static HerbertProgram Parse(string text, out HParseInfo parseInfo)
         {
-            var program = new HerbertProgram(text ?? String.Empty);
+            var program = new HerbertProgram(text);
             program.ParseLines();
             parseInfo = program._parseInfo;
             return program;
