@@ -189,14 +189,22 @@ namespace HerbertDotNet.Visualizer.Tests
         [Fact]
         public void SettingsOkAppliesAndCancelReverts()
         {
-            Action<Form> setMaxIterations = dialog =>
+            UiThread.RunModal(() => Click("settingsToolStripMenuItem"), dialog =>
             {
                 ((NumericUpDown)dialog.Controls["maxIterationsUpDown"]).Value = 20000;
                 ((CheckBox)dialog.Controls["promptToSaveSolutionsCheckBox"]).Checked = false;
-            };
-            UiThread.RunModal(() => Click("settingsToolStripMenuItem"), dialog => { setMaxIterations(dialog); dialog.DialogResult = DialogResult.OK; });
+                ((FolderBrowserDialog)dialog.GetType().GetField("selectMatchDirDialog", Members).GetValue(dialog)).SelectedPath = Folder;
+                // the folder browser is modal too: browse, then close the settings with OK
+                dialog.BeginInvoke((Action)(() =>
+                {
+                    ((Button)dialog.Controls["matchesDirBrowseButton"]).PerformClick();
+                    dialog.DialogResult = DialogResult.OK;
+                }));
+            }, UiThread.Answer(DialogResult.OK));
             Assert.Equal(20000, UiThread.Run(() => Viewer.Interpreter.MaxIterations));
             Assert.False(Properties.Settings.Default.PromptToSaveSolutionsOnExit);
+            Click("levelResetToolStripMenuItem");
+            Assert.Equal(Folder, UiThread.Run(() => Field<FolderBrowserDialog>("loadMatchDialog").SelectedPath));
 
             UiThread.RunModal(() => Click("settingsToolStripMenuItem"), dialog =>
             {
