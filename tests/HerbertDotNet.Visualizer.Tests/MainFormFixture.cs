@@ -27,13 +27,11 @@ namespace HerbertDotNet.Visualizer.Tests
             MainForm form = null;
             // The test host's own first argument reaches MainForm_Load as a level file that can't
             // be loaded; its error box is closed, and Level → Reset then starts from a blank level.
-            LoadErrors = UiThread.RunModal(() => { form = new MainForm(); form.Show(); }, UiThread.Answer(DialogResult.OK));
+            UiThread.RunModal(() => { form = new MainForm(); form.Show(); }, UiThread.Answer(DialogResult.OK));
             Form = form;
             StartLevelName = Text("levelNameToolStripLabel");
             Click("levelResetToolStripMenuItem");
         }
-
-        protected System.Collections.Generic.List<string> LoadErrors { get; private set; }
 
         protected string StartLevelName { get; private set; }
 
@@ -64,7 +62,7 @@ namespace HerbertDotNet.Visualizer.Tests
         /// </summary>
         protected string Text(string name)
         {
-            object item = typeof(MainForm).GetField(name, Members).GetValue(Form);
+            object item = Field<object>(name);
             return UiThread.Run(() => (string)item.GetType().GetProperty("Text").GetValue(item));
         }
 
