@@ -135,6 +135,9 @@ namespace HerbertDotNet.Visualizer
 					if (_interpreter.Level != null)
 					{
 						CalculateMeasurements();
+						// A loaded program restarts from its beginning on the new level.
+						if (_progEnumerator != null)
+							_progEnumerator = _interpreter.GetProgramRunStates().GetEnumerator();
 						// Only reset when a level is present, because ResetRunStates reads
 						// Level.StartPosition and Level.Tiles.
 						ResetRunStates();
@@ -163,7 +166,9 @@ namespace HerbertDotNet.Visualizer
 					// A new enumerator restarts execution from the beginning; it must exist before
 					// ResetRunStates, which begins pulling from it.
 					_progEnumerator = _interpreter.GetProgramRunStates().GetEnumerator();
-					ResetRunStates();
+					// Without a level there are no run states yet; setting Level resets them.
+					if (Level != null)
+						ResetRunStates();
 				}
 				else
 					_progEnumerator = null;
@@ -188,10 +193,13 @@ namespace HerbertDotNet.Visualizer
 			using (Graphics g = Graphics.FromImage(bitmap))
 			{
 				GraphicsState gs = g.Save();
-				// Clip limits drawing to the target area, but DrawLevel still uses measurements
-				// from the control's own client size, not targetBounds. Clear also fills only the
-				// clip.
+				// DrawLevel uses measurements from the control's own client size, so the drawing is
+				// scaled and moved to fit centred in targetBounds. Clear fills only the clip.
 				g.SetClip(targetBounds);
+				float scale = Math.Min(targetBounds.Width, targetBounds.Height) / (float)Math.Min(ClientSize.Width, ClientSize.Height);
+				g.TranslateTransform(targetBounds.X + targetBounds.Width / 2f, targetBounds.Y + targetBounds.Height / 2f);
+				g.ScaleTransform(scale, scale);
+				g.TranslateTransform(-ClientSize.Width / 2f, -ClientSize.Height / 2f);
 				DrawLevel(g);
 				g.Restore(gs);
 			}
@@ -254,8 +262,10 @@ namespace HerbertDotNet.Visualizer
 						ProgramFinished = true;
 						if (RuntimeError != null)
 							RuntimeError(this, new RuntimeErrorEventArgs(exc));
-						// The index has already advanced but CurrentRunStateChanged is not raised
-						// and no repaint is requested on this path.
+						// The index has already advanced onto the last stored state, which is shown.
+						if (CurrentRunStateChanged != null)
+							CurrentRunStateChanged(this, new EventArgs());
+						Invalidate();
 						return false;
 					}
 					if (!ProgramFinished)
@@ -375,11 +385,9 @@ namespace HerbertDotNet.Visualizer
 				return;
 			}
 
-			Action getNextHState = new Action(GetFirstRunState);
-			// Fetches the first state asynchronously, so it may be appended after this method
-			// returns. Until then _runStates holds only the initial state, and ProgramFinished may
-			// still hold its previous value.
-			getNextHState.BeginInvoke(null, null);
+			// Fetches the first state on this thread, so stepping and painting never meet a fetch
+			// that is still running.
+			GetFirstRunState();
 		}
 
 		/// <summary>
@@ -401,16 +409,16 @@ namespace HerbertDotNet.Visualizer
 			{
 				ProgramFinished = !_progEnumerator.MoveNext();
 			}
-			catch (HerbertRuntimeException)
+			catch (HerbertRuntimeException exc)
 			{
 				ProgramFinished = true;
+				if (RuntimeError != null)
+					RuntimeError(this, new RuntimeErrorEventArgs(exc));
 			}
 			if (!ProgramFinished)
 				_runStates.Add(_progEnumerator.Current.Value);
-			// Runs on a thread-pool thread (started by ResetRunStates), so the event is raised
-			// through Invoke to reach handlers on the UI thread. A runtime error here only marks
-			// the program finished; RuntimeError is not raised.
-			Invoke(CurrentRunStateChanged, new object[] { this, new EventArgs() });
+			if (CurrentRunStateChanged != null)
+				CurrentRunStateChanged(this, new EventArgs());
 		}
 
 		/// <summary>
@@ -504,19 +512,19 @@ namespace HerbertDotNet.Visualizer
 			float floatRotation = 0f;
 			switch (robotDir)
 			{
-				// Rotation is clockwise in GDI+, so Left = 90 assumes the sprite art is drawn
-				// facing up and mirrored.
+				// Rotation is clockwise in GDI+ and the sprite art faces up, so Left is 270 and
+				// Right is 90.
 				case HDirection.Up:
 					floatRotation = 0f;
 					break;
 				case HDirection.Left:
-					floatRotation = 90f;
+					floatRotation = 270f;
 					break;
 				case HDirection.Down:
 					floatRotation = 180f;
 					break;
 				case HDirection.Right:
-					floatRotation = 270f;
+					floatRotation = 90f;
 					break;
 			}
 			try

@@ -109,8 +109,7 @@ namespace HerbertDotNet.Visualizer
                         {
                             line = line.Trim();
                             // Requires at least one character after "level"; the header check
-                            // ignores case. int.Parse throws FormatException, not IOException, on
-                            // a non-number, so that is not caught below.
+                            // ignores case. The FormatException of a non-number is caught below.
                             if (line.Length >= 6 && line.Substring(0, 5).ToLower() == "level")
                             {
                                 levelIndex = int.Parse(line.Substring(5));
@@ -163,7 +162,7 @@ namespace HerbertDotNet.Visualizer
                 UpdateCurrentLevel(); // update interface
                 saveSolutionsFileDialog.FileName = loadSolutionsFileDialog.FileName; // automatically set save solutions to output to the load solutions file... just for convenience
             }
-            catch (IOException ex)
+            catch (Exception ex) when (ex is IOException || ex is FormatException)
             {
                 generalStatusLabel.Text = "Error loading solutions";
                 MessageBox.Show("Error loading solutions from file.\r\n\r\n" + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -205,9 +204,8 @@ namespace HerbertDotNet.Visualizer
         {
             try
             {
-                // load level from file
-                _levels = new List<HerbertLevel>();
-                _levels.Add(HerbertLevel.FromFile(loadLevelDialog.FileName));
+                // load level from file; the loaded levels stay if it fails
+                _levels = new List<HerbertLevel> { HerbertLevel.FromFile(loadLevelDialog.FileName) };
                 _levelPrograms = new string[1];
                 _levelBestPrograms = new string[1];
                 _levelBestScores = new int[1];
@@ -225,8 +223,8 @@ namespace HerbertDotNet.Visualizer
         {
             try
             {
-                // load match from folder
-                _levels = new List<HerbertLevel>();
+                // load match from folder; the loaded levels stay if it fails
+                var levels = new List<HerbertLevel>();
                 int levelIndex = 0;
                 // Match levels must be named level1.txt, level2.txt and so on; the scan stops at
                 // the first missing number, so a gap hides every later file.
@@ -235,10 +233,11 @@ namespace HerbertDotNet.Visualizer
                     levelIndex++;
                     var levelFile = Path.Combine(loadMatchDialog.SelectedPath, String.Format("level{0}.txt", levelIndex));
                     if (File.Exists(levelFile) == false) break;
-                    _levels.Add(HerbertLevel.FromFile(levelFile));
+                    levels.Add(HerbertLevel.FromFile(levelFile));
                 }
                 // Thrown as IOException so the catch below reports it like a read failure.
-                if (_levels.Count == 0) throw new IOException("Cannot find any level files in the specified match directory.");
+                if (levels.Count == 0) throw new IOException("Cannot find any level files in the specified match directory.");
+                _levels = levels;
                 _levelPrograms = new string[_levels.Count];
                 _levelBestPrograms = new string[_levels.Count];
                 _levelBestScores = new int[_levels.Count];
@@ -451,7 +450,7 @@ namespace HerbertDotNet.Visualizer
             // before the score is read.
             GC.Collect();
             _programLastScore = levelViewer.GetLastScore();
-            UpdateScores();
+            Invoke((MethodInvoker)UpdateScores);
             Invoke((MethodInvoker)levelViewer.Refresh);
         }
 

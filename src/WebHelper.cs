@@ -80,9 +80,9 @@ namespace HerbertDotNet.Visualizer
         {
             string webpage = pageContent;
 
-            // Greedy ".*" groups take as much as they can on one line, so several links on a line
-            // can widen the captured url and text.
-            Regex regex = new Regex(@"<a id=""ctl00_.*releaseLink"" href=""(?<url>.*)"">(?<text>.*)</a>", RegexOptions.IgnoreCase);
+            // Lazy ".*?" groups stop at the first closing quote and tag, so further links on the
+            // same line stay out of the url and text.
+            Regex regex = new Regex(@"<a id=""ctl00_.*?releaseLink"" href=""(?<url>.*?)"">(?<text>.*?)</a>", RegexOptions.IgnoreCase);
             Match match = regex.Match(webpage);
             // If the pattern does not match, both groups are empty strings, so the Version
             // constructor below throws rather than raising the event.

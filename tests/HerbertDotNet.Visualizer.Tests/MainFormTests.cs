@@ -61,11 +61,23 @@ namespace HerbertDotNet.Visualizer.Tests
             string folderName = Path.GetFileName(Folder);
             Assert.Equal("Level 1/2 (" + folderName + ")", Text("levelNameToolStripLabel"));
             Assert.Equal("Total Score: 0/150", Text("totalScoreToolStripLabel"));
+            TypeCode("s");
             UiThread.Run(() => Field<VScrollBar>("levelScrollBar").Value = 1);
             Assert.Equal("Level 2/2 (" + folderName + ")", Text("levelNameToolStripLabel"));
             Assert.Equal("0/5 bytes", Text("programLengthStatusLabel"));
+            TypeCode("s");
             Call("levelViewer_MouseWheel", null, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
             Assert.Equal("Level 1/2 (" + folderName + ")", Text("levelNameToolStripLabel"));
+
+            // the same program restarts on the level it comes back to
+            Click("programStepForwardToolStripMenuItem");
+            Assert.Equal(new HPoint(1, 1), UiThread.Run(() => Viewer.CurrentRunState.Position));
+
+            // a match that can't be loaded leaves the loaded one in place
+            string empty = Directory.CreateDirectory(Path.Combine(Folder, "empty")).FullName;
+            Assert.Contains("Cannot find any level files", UiThread.RunModal(() => LoadMatch(empty), UiThread.Answer(DialogResult.OK)).Single());
+            UiThread.Run(() => Field<VScrollBar>("levelScrollBar").Value = 1);
+            Assert.Equal("1/5 bytes", Text("programLengthStatusLabel"));
         }
 
         [Fact]

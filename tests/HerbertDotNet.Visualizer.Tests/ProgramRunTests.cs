@@ -86,6 +86,9 @@ namespace HerbertDotNet.Visualizer.Tests
             Click("programStepBackwardToolStripMenuItem");
             Assert.Equal(1, UiThread.Run(() => Viewer.CurrentRunStateIndex));
             Assert.True(UiThread.Run(() => Field<ToolStripMenuItem>("programStepForwardToolStripMenuItem").Enabled));
+
+            // the first move can be taken as soon as the program is typed, however long it takes
+            Assert.Equal(new HPoint(1, 1), UiThread.Run(() => { TypeCode("a(A):a(A-1)\na(50000)s"); Viewer.MoveToNextState(); return Viewer.CurrentRunState.Position; }));
         }
 
         [Fact]
