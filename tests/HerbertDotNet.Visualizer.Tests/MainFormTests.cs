@@ -162,19 +162,21 @@ namespace HerbertDotNet.Visualizer.Tests
         {
             var codeTextBox = Field<TextBox>("codeTextBox");
             int codeTop = UiThread.Run(() => codeTextBox.Top);
-            int splitHeight = UiThread.Run(() => Field<SplitContainer>("splitContainer").Height);
 
             UiThread.Run(() => Field<ToolStripMenuItem>("viewToolBarToolStripMenuItem").Checked = false);
             UiThread.Run(() => Field<ToolStripMenuItem>("viewStatusBarToolStripMenuItem").Checked = false);
             Assert.False(UiThread.Run(() => Field<ToolStrip>("programToolStrip").Visible));
             Assert.False(UiThread.Run(() => Field<StatusStrip>("statusStrip").Visible));
             Assert.Equal(0, UiThread.Run(() => codeTextBox.Top));
-            Assert.True(UiThread.Run(() => Field<SplitContainer>("splitContainer").Height) > splitHeight);
+            int hiddenSplitHeight = UiThread.Run(() => Field<SplitContainer>("splitContainer").Height);
 
             UiThread.Run(() => Field<ToolStripMenuItem>("viewToolBarToolStripMenuItem").Checked = true);
             UiThread.Run(() => Field<ToolStripMenuItem>("viewStatusBarToolStripMenuItem").Checked = true);
             Assert.Equal(codeTop, UiThread.Run(() => codeTextBox.Top));
-            Assert.True(UiThread.Run(() => Field<SplitContainer>("splitContainer").Height) <= splitHeight + 1);
+            // the window's first layout can still be settling at the start, so the shown height is
+            // compared with the hidden one
+            var statusStrip = Field<StatusStrip>("statusStrip");
+            Assert.Equal(hiddenSplitHeight - UiThread.Run(() => statusStrip.Height), UiThread.Run(() => Field<SplitContainer>("splitContainer").Height));
         }
 
         [Fact]
