@@ -256,9 +256,8 @@ namespace HerbertDotNet.Visualizer
             // Stops any running program before the level list is replaced under the viewer.
             programStopToolStripMenuItem.PerformClick();
             _levels = new List<HerbertLevel>();
-            // The blank level's start position reuses the speed limit constant (12, 12) as a
-            // coordinate.
-            _levels.Add(new HerbertLevel { StartPosition = new HPoint(_maxExecutionSpeed, _maxExecutionSpeed) });
+            // The blank level starts the robot at the centre of its 25x25 grid.
+            _levels.Add(new HerbertLevel { StartPosition = new HPoint(12, 12) });
             _levelPrograms = new string[1];
             _levelBestPrograms = new string[1];
             _levelBestScores = new int[1];
