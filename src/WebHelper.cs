@@ -21,9 +21,7 @@ namespace HerbertDotNet.Visualizer
             WebClient client = new WebClient();
             try
             {
-                string s = client.DownloadString(url);
-
-                InterpretUpdatePage(s);
+                InterpretUpdatePage(client.DownloadString(url));
             }
             catch (Exception ex)
             {
@@ -78,12 +76,10 @@ namespace HerbertDotNet.Visualizer
 
         protected static void InterpretUpdatePage(string pageContent)
         {
-            string webpage = pageContent;
-
             // Lazy ".*?" groups stop at the first closing quote and tag, so further links on the
             // same line stay out of the url and text.
             Regex regex = new Regex(@"<a id=""ctl00_.*?releaseLink"" href=""(?<url>.*?)"">(?<text>.*?)</a>", RegexOptions.IgnoreCase);
-            Match match = regex.Match(webpage);
+            Match match = regex.Match(pageContent);
             // If the pattern does not match, both groups are empty strings, so the Version
             // constructor below throws rather than raising the event.
             string url = match.Groups["url"].Value;
