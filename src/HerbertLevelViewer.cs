@@ -562,7 +562,7 @@ namespace HerbertDotNet.Visualizer
 			if (Level == null)
 				return;
 			// calculate tile size
-			float minDim = Math.Min((float)ClientSize.Width / (float)(Level.Tiles.GetLength(0) + 1), (float)ClientSize.Height / (float)(Level.Tiles.GetLength(1) + 1));
+			float minDim = Math.Min((float)ClientSize.Width / (Level.Tiles.GetLength(0) + 1), (float)ClientSize.Height / (Level.Tiles.GetLength(1) + 1));
 			_tileSize = new SizeF(minDim, minDim);
 			_tileHalfSize = new SizeF(_tileSize.Width / 2f, _tileSize.Height / 2f);
 
