@@ -30,12 +30,12 @@ namespace HerbertDotNet.Visualizer
 		{
 			this.SuspendLayout();
 			// 
-			// HerbertLevelDisplay
+			// HerbertLevelViewer
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.White;
-			this.Name = "HerbertLevelDisplay";
+			this.Name = "HerbertLevelViewer";
 			this.ResumeLayout(false);
 
 		}
